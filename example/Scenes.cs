@@ -90,9 +90,9 @@ public static class Scenes
         game.levels = Enumerable.Range(1, 10).Select(number =>
         {
             var level = Make("Level " + number, null, false);
-            var elephant = Animal("Elephent", level.transform, new Vector3(0, 0, 20)).gameObject.AddComponent<AnimalsAttack>();
-            elephant.elephent = elephant.GetComponent<Animation>();
-            elephant.enabled = false;
+            var charge = Animal("Elephent", level.transform, new Vector3(0, 0, 20)).gameObject.AddComponent<AnimalsAttack>();
+            charge.elephent = charge.GetComponent<Animation>();
+            charge.enabled = false;
             Animal("Stag", level.transform, new Vector3(35, 0, 0));
             return level;
         }).ToArray();
