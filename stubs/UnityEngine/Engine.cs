@@ -196,7 +196,7 @@ namespace UnityEngine
             {
                 Remove(child.gameObject);
             }
-            RefreshAll(o);
+            // Detaching refreshes the object, which sends OnDisable now that it is destroyed.
             o.transform.SetParent(null);
             objects.Remove(o);
         }
