@@ -8,8 +8,8 @@ public class Anim_Levitate : MonoBehaviour {
 	public iTween.EaseType easetype = iTween.EaseType.easeInOutSine;
 
 	void Start () {
-		// The target is based on world position even when isLocal is set.
-		Vector3 pos = transform.position;
+		// With isLocal the target is based on the local position, as iTween then reads it.
+		Vector3 pos = isLocal ? transform.localPosition : transform.position;
 		pos.y += direction.y;
 		// Only direction.y and time.y are used; ping-pong bobs the object between its start and
 		// the offset height forever.

@@ -115,7 +115,7 @@ public class AnimalCounterAttack : MonoBehaviour
 			gameObject.GetComponent<AnimalCounterAttack>().enabled = false;
 
 		}
-		if (GameObject.Find ("Enemy") != null) {
+		if (col.gameObject.CompareTag ("Fire") && GameObject.Find ("Enemy") != null) {
 			print ("Enemy Killed By Fire");//enemy killed sound
 
 			FireParticles.SetActive (true);
@@ -125,7 +125,7 @@ public class AnimalCounterAttack : MonoBehaviour
 			gameObject.GetComponent<AnimalCounterAttack> ().enabled = false;
 		
 		}
-		if (GameObject.Find ("Leapord") != null) {
+		if (col.gameObject.CompareTag ("Fire") && GameObject.Find ("Leapord") != null) {
 			print ("Leapord Killed By Fire");
 
 

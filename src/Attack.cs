@@ -25,7 +25,10 @@ public class Attack : MonoBehaviour
 	void Update ()
 	{
 		CharacterController controller = GetComponent<CharacterController> ();
-		// Apply gravity
+		// Apply gravity, starting again from rest while on the ground
+		if (controller.isGrounded) {
+			moveDirection.y = 0;
+		}
 		moveDirection.y -= gravity * Time.deltaTime;
 		controller.Move (moveDirection * Time.deltaTime);
 	}

@@ -47,6 +47,10 @@ public class GameManager : MonoBehaviour
     public Text TimerTxt;
     bool Call = false;
     public Image loading;
+    /// <summary>
+    /// Unscaled time not yet taken as fixed steps while the rewarded offer runs with time frozen.
+    /// </summary>
+    float frozenTime;
 
     /// <summary>
     /// Sets up the chosen level before any FixedUpdate runs. Time.timeScale is global and outlives
@@ -398,6 +402,21 @@ public class GameManager : MonoBehaviour
 
     }
     /// <summary>
+    /// FixedUpdate does not run while Time.timeScale is 0, so while the rewarded offer is open on a
+    /// level that froze time, each fixed step's worth of unscaled time runs one of its steps here,
+    /// and the fill bar still fills in about 20 seconds. The pause panel stops it.
+    /// </summary>
+    void Update()
+    {
+        if (Time.timeScale == 0 && PlayerPrefs.GetInt("Rewarded") == 1 && !PausePanel.activeSelf)
+        {
+            for (frozenTime += Time.unscaledDeltaTime; frozenTime >= Time.fixedDeltaTime; frozenTime -= Time.fixedDeltaTime)
+            {
+                FixedUpdate();
+            }
+        }
+    }
+    /// <summary>
     /// The event is static, so the handler added here must be removed in OnDisable. Otherwise a
     /// completed ad would call into a destroyed manager after a scene change.
     /// </summary>
@@ -409,7 +428,8 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Called when a rewarded ad finishes. All three timers get 50 seconds because only the active
     /// level's timer is shown. Resetting count, the fill bar and "Rewarded" reopens both the win
-    /// check and the time-out path.
+    /// check and the time-out path, and the audio paused by the time-out follows the SOUND setting
+    /// again.
     /// </summary>
     void UnityAdsDisplay_rewardedCompleted()
     {
@@ -422,6 +442,7 @@ public class GameManager : MonoBehaviour
         loading.fillAmount = 0;
         Time.timeScale = 1;
         count = 0;
+        AudioListener.pause = PlayerPrefs.GetInt("SOUND", 1) == 0;
         // Turns the stick for the stored gun back on. The time-out path turned it off.
         MobileStick[PlayerPrefs.GetInt("SelectGun", 0)].SetActive(true);
     }
@@ -457,12 +478,13 @@ public class GameManager : MonoBehaviour
     }
     /// <summary>
     /// Waits one scaled second before paying out. The payout uses the current Level for the coin
-    /// index and the per-level flags set in Awake.
+    /// index and the flag that Awake set for that level; a flag left by a level that was not won is
+    /// not paid.
     /// </summary>
     IEnumerator LevelComplete()
     {
         yield return new WaitForSeconds(1f);
-        if (PlayerPrefs.GetString("Ist") == "true")
+        if (PlayerPrefs.GetString("Ist") == "true" && PlayerPrefs.GetInt("Level") == 1)
         {
             // Reads, adds and writes back the stored coin total. The default of 0 covers a first
             // run with no stored value.
@@ -478,7 +500,7 @@ public class GameManager : MonoBehaviour
             // Cleared so a second start of this coroutine cannot pay level 1 again.
             PlayerPrefs.SetString("Ist", "false");
         }
-        if (PlayerPrefs.GetString("Scnd") == "true")
+        if (PlayerPrefs.GetString("Scnd") == "true" && PlayerPrefs.GetInt("Level") == 2)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -495,7 +517,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 2 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Third") == "true")
+        if (PlayerPrefs.GetString("Third") == "true" && PlayerPrefs.GetInt("Level") == 3)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -512,7 +534,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 3 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Fourth") == "true")
+        if (PlayerPrefs.GetString("Fourth") == "true" && PlayerPrefs.GetInt("Level") == 4)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -531,7 +553,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 4 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Fifth") == "true")
+        if (PlayerPrefs.GetString("Fifth") == "true" && PlayerPrefs.GetInt("Level") == 5)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -548,7 +570,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 5 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Six") == "true")
+        if (PlayerPrefs.GetString("Six") == "true" && PlayerPrefs.GetInt("Level") == 6)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -567,7 +589,7 @@ public class GameManager : MonoBehaviour
         }
 
 
-        if (PlayerPrefs.GetString("Seven") == "true")
+        if (PlayerPrefs.GetString("Seven") == "true" && PlayerPrefs.GetInt("Level") == 7)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -584,7 +606,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 7 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Eight") == "true")
+        if (PlayerPrefs.GetString("Eight") == "true" && PlayerPrefs.GetInt("Level") == 8)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -601,7 +623,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 8 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Nine") == "true")
+        if (PlayerPrefs.GetString("Nine") == "true" && PlayerPrefs.GetInt("Level") == 9)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -618,7 +640,7 @@ public class GameManager : MonoBehaviour
             var eventData = new Dictionary<string, object> { { "Level Number - ", 9 } };
             Analytics.CustomEvent(eventName, eventData);
         }
-        if (PlayerPrefs.GetString("Ten") == "true")
+        if (PlayerPrefs.GetString("Ten") == "true" && PlayerPrefs.GetInt("Level") == 10)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             count++;
@@ -637,12 +659,14 @@ public class GameManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Reloads the current scene. Time.timeScale is reset first because it is global and would
-    /// otherwise carry a pause into the new scene.
+    /// Reloads the current scene. Time.timeScale and the audio pause are reset first because they
+    /// are global and would otherwise carry a pause into the new scene; audio follows the SOUND
+    /// setting.
     /// </summary>
     public void Restart()
     {
         Time.timeScale = 1;
+        AudioListener.pause = PlayerPrefs.GetInt("SOUND", 1) == 0;
         Application.LoadLevel(Application.loadedLevel);
     }
     /// <summary>

@@ -367,6 +367,8 @@ public void Play()
                         BuyBtn[0].SetActive(false);
                         PlayGame.SetActive(true);
                         Price[0].SetActive(false);
+                        Price[1].SetActive(false);
+                        BuyBtn[1].SetActive(false);
                     }
                     else
                     {
@@ -388,6 +390,8 @@ public void Play()
                         BuyBtn[1].SetActive(false);
                         PlayGame.SetActive(true);
                         Price[1].SetActive(false);
+                        Price[0].SetActive(false);
+                        BuyBtn[0].SetActive(false);
                     }
                     else
                     {

@@ -60,6 +60,12 @@ public class LevelTests
             Run("wait 5");
             Assert.Equal(coins, PlayerPrefs.GetInt("Coins"));
         }
+        // A level left unfinished is not paid when the next one is won.
+        Level(1);
+        Run("PauseBtn", "Home", "LevelsButton 2");
+        KillAnimals();
+        Run("wait 1.1");
+        Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
     }
 
     [Fact]
@@ -120,6 +126,7 @@ public class LevelTests
         Assert.Equal(1, Logged("Ad shown: rewardedVideo"));
         Assert.Equal("scene 1: TimerTxt \"00 : 49 \" loading 0 gamestate fireBtn MobileStick", Program.Screen());
         Assert.Equal(1, Time.timeScale);
+        Assert.False(AudioListener.pause);
         Run("wait 50");
         Assert.True(Manager.Rewardedpanel.activeSelf);
         Assert.Equal(0, Time.timeScale);
@@ -144,6 +151,7 @@ public class LevelTests
     {
         Level(3);
         Run("wait 10", "PauseBtn", "Restart");
+        Assert.False(AudioListener.pause);
         Assert.Equal("scene 1: TimerTxt \"01 : 59 \" loading 0 gamestate fireBtn MobileStick", Program.Screen());
         Assert.True(Manager.levels[2].activeSelf);
         Run("PauseBtn", "Home");
@@ -192,7 +200,13 @@ public class LevelTests
     public void L10_fire_breath_kills_the_animals_in_the_flames()
     {
         Level(1);
+        var enemy = new GameObject("Enemy");
+        var leopard = new GameObject("Leapord");
         Run("wait 30");
+        Assert.True(Find<AnimalCounterAttack>("Stag").enabled);
+        Assert.True(Find<AnimalCounterAttack>("Elephent").enabled);
+        Object.Destroy(enemy);
+        Object.Destroy(leopard);
         var player = Find("Player");
         var fire = Find<CapsuleCollider>("Fire");
         var stag = Find("Stag");

@@ -119,10 +119,17 @@ public class MenuTests
         Assert.Equal(2500, PlayerPrefs.GetInt("Coins"));
         Assert.Equal("two", PlayerPrefs.GetString("Gun2"));
         Assert.Equal("scene 0: PlayerSelection Weapon 2 PlayGame SelectionGroup 1 Environment CoinsText \"2500\"", Program.Screen());
+        Run("nextaction", "prevAction");
+        Assert.Equal("scene 0: PlayerSelection Weapon 2 PlayGame SelectionGroup 1 Environment CoinsText \"2500\"", Program.Screen());
         Run("nextaction", "Buyitem");
         Assert.Equal(500, PlayerPrefs.GetInt("Coins"));
         Assert.Equal("three", PlayerPrefs.GetString("Gun3"));
         Assert.Equal("scene 0: PlayerSelection Weapon 3 PlayGame SelectionGroup 1 Environment CoinsText \"500\"", Program.Screen());
+        Fresh();
+        PlayerPrefs.SetString("Gun3", "three");
+        Menu();
+        Run("Play", "nextaction", "nextaction");
+        Assert.Equal("scene 0: PlayerSelection Weapon 3 PlayGame SelectionGroup 1 Environment CoinsText \"0\"", Program.Screen());
     }
 
     [Fact]

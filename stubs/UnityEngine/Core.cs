@@ -62,8 +62,11 @@ namespace UnityEngine
 
         /// <summary>
         /// Every frame is one fixed step, so Update and FixedUpdate see the same scaled step.
+        /// While timeScale is 0 no fixed step runs.
         /// </summary>
         public static float deltaTime => fixedDeltaTime * timeScale;
+
+        public static float unscaledDeltaTime => fixedDeltaTime;
     }
 
     public static class PlayerPrefs

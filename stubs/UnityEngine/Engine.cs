@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's player loop. Not Unity's API: the one part that the host
-// (example/) drives. It loads scenes through the host's builder and runs frames of 0.02 s.
+// (example/) drives. It loads scenes through the host's builder and runs frames of 0.02 s, each one
+// fixed step unless time is frozen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -40,11 +41,15 @@ namespace UnityEngine
                 b.started = true;
                 Send(b, "Start");
             }
-            foreach (var b in Live().Where(b => b.started))
+            // As in Unity, no physics step runs while time is frozen.
+            if (Time.timeScale > 0)
             {
-                Send(b, "FixedUpdate");
+                foreach (var b in Live().Where(b => b.started))
+                {
+                    Send(b, "FixedUpdate");
+                }
+                Triggers();
             }
-            Triggers();
             foreach (var b in Live().Where(b => b.started))
             {
                 Send(b, "Update");

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model: objects, components, behaviours, scripts and
-// transforms (world positions only, no rotations).
+// transforms (world positions, from which the local one is read; no rotations).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -130,6 +130,8 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Transform parent { get; private set; }
+
+        public Vector3 localPosition => parent == null ? position : position - parent.position;
 
         public int childCount => children.Count;
 

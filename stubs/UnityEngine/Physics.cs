@@ -27,18 +27,20 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
+        public bool isGrounded { get; private set; }
         public float radius = 0.5f;
         public float height = 2;
 
         internal override (Vector3 center, Vector3 size) box => (transform.position, new Vector3(2 * radius, height, 2 * radius));
 
         /// <summary>
-        /// Moves by the motion but not below the ground at y = 0.
+        /// Moves by the motion but not below the ground at y = 0, where it is grounded.
         /// </summary>
         public void Move(Vector3 motion)
         {
             var position = transform.position + motion;
-            if (position.y < 0)
+            isGrounded = position.y <= 0;
+            if (isGrounded)
             {
                 position.y = 0;
             }
