@@ -70,9 +70,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Ist", "true");
             levels[0].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 1 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 1 } });
         }
         if (PlayerPrefs.GetInt("Level") == 2)
         {
@@ -80,9 +78,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Scnd", "true");
             levels[1].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 2 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 2 } });
         }
         if (PlayerPrefs.GetInt("Level") == 3)
         {
@@ -90,9 +86,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Third", "true");
             levels[2].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 3 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 3 } });
         }
         if (PlayerPrefs.GetInt("Level") == 4)
         {
@@ -100,9 +94,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Fourth", "true");
             levels[3].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 4 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 4 } });
         }
         if (PlayerPrefs.GetInt("Level") == 5)
         {
@@ -110,9 +102,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Fifth", "true");
             levels[4].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 5 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 5 } });
         }
         if (PlayerPrefs.GetInt("Level") == 6)
         {
@@ -121,9 +111,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Six", "true");
             levels[5].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 6 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 6 } });
         }
         if (PlayerPrefs.GetInt("Level") == 7)
         {
@@ -131,9 +119,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Seven", "true");
             levels[6].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 7 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 7 } });
         }
         if (PlayerPrefs.GetInt("Level") == 8)
         {
@@ -141,9 +127,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Eight", "true");
             levels[7].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 8 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 8 } });
         }
         if (PlayerPrefs.GetInt("Level") == 9)
         {
@@ -151,9 +135,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Nine", "true");
             levels[8].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 9 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 9 } });
         }
         if (PlayerPrefs.GetInt("Level") == 10)
         {
@@ -161,9 +143,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetString("fail", "false");
             PlayerPrefs.SetString("Ten", "true");
             levels[9].SetActive(true);
-            string eventName = "Level Started";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 10 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Started", new Dictionary<string, object> { { "Level Number - ", 10 } });
         }
     }
 
@@ -233,21 +213,15 @@ public class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("Rewarded", 0);
                         if (PlayerPrefs.GetInt("Level") == 1)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 1 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 1 } });
                         }
                         else if (PlayerPrefs.GetInt("Level") == 5)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 5 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 5 } });
                         }
                         else if (PlayerPrefs.GetInt("Level") == 6)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 6 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 6 } });
                         }
                     }
                 }
@@ -286,15 +260,11 @@ public class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("Rewarded", 0);
                         if (PlayerPrefs.GetInt("Level") == 2)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 2 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 2 } });
                         }
                         else if(PlayerPrefs.GetInt("Level") == 3)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 3 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 3 } });
                         }
                         AdsManager.adsManager.showAds(4);
                     }
@@ -330,9 +300,7 @@ public class GameManager : MonoBehaviour
                         Rewardedpanel.SetActive(false);
                         GameFail.SetActive(true);
                         PlayerPrefs.SetInt("Rewarded", 0);
-                        string eventName = "Level Failed";
-                        var eventData = new Dictionary<string, object> { { "Level Number - ", 4 } };
-                        Analytics.CustomEvent(eventName, eventData);
+                        Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 4 } });
                         AdsManager.adsManager.showAds(4);
                     }
                 }
@@ -368,27 +336,19 @@ public class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("Rewarded", 0);
                         if (PlayerPrefs.GetInt("Level") == 7)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 7 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 7 } });
                         }
                         else if (PlayerPrefs.GetInt("Level") == 8)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 8 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 8 } });
                         }
                         else if (PlayerPrefs.GetInt("Level") == 9)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 9 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 9 } });
                         }
                         else if (PlayerPrefs.GetInt("Level") == 10)
                         {
-                            string eventName = "Level Failed";
-                            var eventData = new Dictionary<string, object> { { "Level Number - ", 10 } };
-                            Analytics.CustomEvent(eventName, eventData);
+                            Analytics.CustomEvent("Level Failed", new Dictionary<string, object> { { "Level Number - ", 10 } });
                         }
                         AdsManager.adsManager.showAds(4);
                     }
@@ -490,9 +450,7 @@ public class GameManager : MonoBehaviour
             // run with no stored value.
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + _coinsToAdd[PlayerPrefs.GetInt("Level", 1) - 1]);
             print("win");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 1 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 1 } });
 
             count++;
             MobileStick[PlayerPrefs.GetInt("SelectGun", 0)].SetActive(false);
@@ -513,9 +471,7 @@ public class GameManager : MonoBehaviour
             }
             PlayerPrefs.SetString("Scnd", "false");
 
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 2 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 2 } });
         }
         if (PlayerPrefs.GetString("Third") == "true" && PlayerPrefs.GetInt("Level") == 3)
         {
@@ -530,9 +486,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Third", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 3 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 3 } });
         }
         if (PlayerPrefs.GetString("Fourth") == "true" && PlayerPrefs.GetInt("Level") == 4)
         {
@@ -549,9 +503,7 @@ public class GameManager : MonoBehaviour
             }
             PlayerPrefs.SetString("Fourth", "false");
 
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 4 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 4 } });
         }
         if (PlayerPrefs.GetString("Fifth") == "true" && PlayerPrefs.GetInt("Level") == 5)
         {
@@ -566,9 +518,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Fifth", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 5 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 5 } });
         }
         if (PlayerPrefs.GetString("Six") == "true" && PlayerPrefs.GetInt("Level") == 6)
         {
@@ -583,9 +533,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Six", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 6 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 6 } });
         }
 
 
@@ -602,9 +550,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Seven", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 7 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 7 } });
         }
         if (PlayerPrefs.GetString("Eight") == "true" && PlayerPrefs.GetInt("Level") == 8)
         {
@@ -619,9 +565,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Eight", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 8 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 8 } });
         }
         if (PlayerPrefs.GetString("Nine") == "true" && PlayerPrefs.GetInt("Level") == 9)
         {
@@ -636,9 +580,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Nine", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 9 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 9 } });
         }
         if (PlayerPrefs.GetString("Ten") == "true" && PlayerPrefs.GetInt("Level") == 10)
         {
@@ -653,9 +595,7 @@ public class GameManager : MonoBehaviour
 
             }
             PlayerPrefs.SetString("Ten", "false");
-            string eventName = "Level Completed";
-            var eventData = new Dictionary<string, object> { { "Level Number - ", 10 } };
-            Analytics.CustomEvent(eventName, eventData);
+            Analytics.CustomEvent("Level Completed", new Dictionary<string, object> { { "Level Number - ", 10 } });
         }
     }
     /// <summary>
