@@ -151,7 +151,7 @@ public class AnimalCounterAttack : MonoBehaviour
 				destination = GameObject.FindWithTag ("Player").transform;
 				agent.destination = destination.position;
 				agent.SetDestination (destination.position);
-							transform.gameObject.transform.GetComponentInParent<Animation> ().CrossFade (mycliptoplay.name);
+							transform.GetComponentInParent<Animation> ().CrossFade (mycliptoplay.name);
 
 				yield return new WaitForSeconds (mycliptoplay.length + 0.1f);
 			}

@@ -351,7 +351,6 @@ public void Play()
                 // BuyBtn/Price slots 0 and 1.
                 if (PlayerPrefs.GetInt("SelectGun") == 0)
                 {
-                    PlayerPrefs.GetInt("SelectGun", 0);
                     BuyBtn[0].SetActive(false);
                     BuyBtn[1].SetActive(false);
                     Price[1].SetActive(false);
