@@ -382,7 +382,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        AdsManager.rewardedCompleted += UnityAdsDisplay_rewardedCompleted;
+        AdsManager.rewardedCompleted += AdsManager_rewardedCompleted;
     }
    
     /// <summary>
@@ -391,7 +391,7 @@ public class GameManager : MonoBehaviour
     /// check and the time-out path, and the audio paused by the time-out follows the SOUND setting
     /// again.
     /// </summary>
-    void UnityAdsDisplay_rewardedCompleted()
+    void AdsManager_rewardedCompleted()
     {
         // Example: a timer at -0.3 becomes 49.7, shown as "00 : 49".
         time += 50.0f;
@@ -409,7 +409,7 @@ public class GameManager : MonoBehaviour
     void OnDisable()
     {
 
-        AdsManager.rewardedCompleted -= UnityAdsDisplay_rewardedCompleted;
+        AdsManager.rewardedCompleted -= AdsManager_rewardedCompleted;
     }
     /// <summary>
     /// Button handler for the rewarded offer. With no network it does nothing, so the panel stays
